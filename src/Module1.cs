@@ -31,7 +31,7 @@ internal partial class Module1
   internal static b.Progress pq;
 
   [System.Runtime.CompilerServices.FixedAddressValueType]
-  internal static unsafe delegate*<void>* __onexitend_app_domain;
+  internal static unsafe void** __onexitend_app_domain;
 
   [System.Runtime.CompilerServices.FixedAddressValueType]
   internal static unsafe void* qd;
@@ -43,7 +43,7 @@ internal partial class Module1
   internal static ulong __exit_list_size_app_domain;
 
   [System.Runtime.CompilerServices.FixedAddressValueType]
-  internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+  internal static unsafe void** __onexitbegin_app_domain;
 
   [System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
   [System.Security.SecurityCritical]
@@ -57,353 +57,361 @@ internal partial class Module1
   [System.Security.SuppressUnmanagedCodeSecurity]
   public static extern unsafe void* EncodePointer(void* _Ptr);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern void _invalid_parameter_noinfo_noreturn();
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
+  [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void delete(void* p0, ulong p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
+  [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "malloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* @new(ulong p0);
 
+  [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void aeu(void* p0, ulong p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   [return: MarshalAs(UnmanagedType.U1)]
   internal static extern unsafe bool aev(std.ios_base* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int aew(std.ios_base* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe long aex(std.ios_base* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe long aex(std.ios_base* p0, long p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void aey(std.an* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.an* aez(std.an* p0, std.aq* p1, int p2);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.ao* afa(std.ao* p0, int p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.ap* afb(std.ap* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void afc(std.ap* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void afd(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte* afe(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void aff(std.aq* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void aff(std.aq* p0, sbyte* p1, sbyte* p2);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void afg(std.aq* p0, int p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte* afh(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void afi(std.aq* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void afj(std.aq* p0, int p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte* afk(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte* afl(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte* afm(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte* afn(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte* afo(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void afp(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.aq* afq(std.aq* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte afr(std.ap* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.aq* afs(std.ap* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void aft(std.ap* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.ao* afu(std.ao* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void afv(std.ao* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.ao* afw(std.ap* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int afx(std.aq* p0, sbyte p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.ao* afy(std.ao* p0, sbyte p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe long afz(std.aq* p0, sbyte* p1, long p2);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* malloc(ulong p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void free(void* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern int __CxxQueryExceptionSize();
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void aga(sbyte* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void agb(sbyte* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   [return: MarshalAs(UnmanagedType.U1)]
   internal static extern bool agc();
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* memmove(void* p0, void* p1, ulong p2);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.ao* afa(std.ao* p0, ulong p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte agd(std.ap* p0, sbyte p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern int lrintf(float p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe short _Exp(double* p0, double p1, short p2);
 
+  [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "malloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* age(ulong p0);
 
+  [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void aeu(void* p0);
 
+  [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void delete(void* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe std.ao* afa(std.ao* p0, uint p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* realloc(void* p0, ulong p1);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern double round(double p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void** __current_exception_context();
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern void terminate();
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void** __current_exception();
 
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* _getFiberPtrId();
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern void _cexit();
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern void Sleep(uint p0);
 
-  [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern void abort();
 
+  [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern void __security_init_cookie();
@@ -630,7 +638,7 @@ internal partial class Module1
     ulong num;
     if ((num = (ulong)(*(nint*)d)) != 0)
     {
-      vh(num);
+      vh((std.al*)num);
     }
   }
 
@@ -642,7 +650,7 @@ internal partial class Module1
     ulong num;
     if ((num = (ulong)(*(nint*)d)) != 0)
     {
-      ve(num);
+      ve((std.am*)num);
     }
   }
 
@@ -722,7 +730,7 @@ internal partial class Module1
     ulong num;
     if ((num = (ulong)(*(nint*)d)) != 0)
     {
-      vc(num);
+      vc((std.cv*)num);
     }
   }
 
@@ -734,7 +742,7 @@ internal partial class Module1
     ulong num;
     if ((num = (ulong)(*(nint*)d)) != 0)
     {
-      uy(num);
+      uy((std.ct*)num);
     }
   }
 
@@ -1293,7 +1301,7 @@ internal partial class Module1
     int result = 0;
     if (aeq() == num)
     {
-      qb = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(256).ToPointer());
+      qb = (void**)EncodePointer(Marshal.AllocHGlobal(256).ToPointer());
       qf = qb;
       qc = 32uL;
       result = 1;
@@ -1313,7 +1321,7 @@ internal partial class Module1
     bool num = true;
     if (aeq() == num)
     {
-      Module1.__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(256).ToPointer());
+      Module1.__onexitbegin_app_domain = (void**)EncodePointer(Marshal.AllocHGlobal(256).ToPointer());
       Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
       Module1.__exit_list_size_app_domain = 32uL;
     }
