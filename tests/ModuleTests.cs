@@ -59,7 +59,7 @@ public unsafe class ModuleTests
     Assert.Equal("21", ran);
     Assert.Equal(0, Module1.pk);
 
-    Load();
+    Module1.rc();
     AssertLoaded();
   }
 
@@ -94,20 +94,6 @@ public unsafe class ModuleTests
     }
   }
 
-  static void Load()
-  {
-    b.LanguageSupport languageSupport;
-    Module1.aeb(&languageSupport);
-    try
-    {
-      Module1.aed(&languageSupport);
-    }
-    finally
-    {
-      Module1.aec(&languageSupport);
-    }
-  }
-
   /// <summary>
   /// Runs the load sequence in a new domain whose base folder is the one given (Mono runs the module
   /// initializer only in the first domain), with the lock handle given in qd, and tells what came of it.
@@ -133,7 +119,7 @@ public unsafe class ModuleTests
     try
     {
       Module1.qd = ((IntPtr)AppDomain.CurrentDomain.GetData("qd")).ToPointer();
-      Load();
+      Module1.rc();
       result = Module1.pl == 1 && Module1.pk == 1 && Module1.pj && !Module1.pn && !Module1.ph && Module1.__onexitbegin_app_domain != null
         ? "loaded in another domain"
         : "not loaded";
