@@ -781,16 +781,7 @@ internal partial class Module1
     {
       return false;
     }
-    int result;
-    if ((x - 1 & x) != 0)
-    {
-      result = 0;
-    }
-    else
-    {
-      result = 1;
-    }
-    return (uint)result != 0;
+    return (x - 1 & x) == 0;
   }
 
   /// <summary>
@@ -871,7 +862,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool acl(int _Left, int _Right)
   {
-    return (byte)((_Left < _Right) ? 1 : 0) != 0;
+    return _Left < _Right;
   }
 
   /// <summary>
@@ -916,16 +907,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool __scrt_is_safe_for_managed_code()
   {
-    int result;
-    if (__scrt_native_dllmain_reason > 1u)
-    {
-      result = 1;
-    }
-    else
-    {
-      result = 0;
-    }
-    return (uint)result != 0;
+    return __scrt_native_dllmain_reason > 1u;
   }
 
   /// <summary>
@@ -946,16 +928,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool adf()
   {
-    int result;
-    if (adc() && !pj || ade() && !pp && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
-    {
-      result = 1;
-    }
-    else
-    {
-      result = 0;
-    }
-    return (uint)result != 0;
+    return adc() && !pj || ade() && !pp && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -1227,16 +1200,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool aen()
   {
-    int result;
-    if (ael() == null)
-    {
-      result = 0;
-    }
-    else
-    {
-      result = 1;
-    }
-    return (uint)result != 0;
+    return ael() != null;
   }
 
   /// <summary>
