@@ -425,7 +425,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe ulong qu(std.ai* d)
   {
-    return 9223372036854775807uL;
+    return long.MaxValue;
   }
 
   internal static unsafe void qw(std.au._Bxty* d)
@@ -496,7 +496,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe _VampPlugin.Vamp.Plugin.InputDomain tg(BarBeatTracker* d)
   {
-    return (_VampPlugin.Vamp.Plugin.InputDomain)0;
+    return _VampPlugin.Vamp.Plugin.InputDomain.TimeDomain;
   }
 
   internal static unsafe int tr(BarBeatTracker* d)
