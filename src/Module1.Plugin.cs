@@ -92,7 +92,7 @@ internal partial class Module1
     ra((void**)d);
   }
 
-  internal static unsafe void xy(ulong d)
+  internal static unsafe void xy(void* d)
   {
     ra((void**)d);
   }

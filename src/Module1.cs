@@ -440,7 +440,7 @@ internal partial class Module1
   internal static unsafe _VampPlugin.Vamp.RealTime* ro(_VampPlugin.Vamp.RealTime* d, double sec)
   {
     int num;
-    rn(d, num = (int)sec, (int)((sec - (double)num) * 1000000000.0 + 0.5));
+    rn(d, num = (int)sec, (int)((sec - num) * 1000000000.0 + 0.5));
     return d;
   }
 
@@ -635,10 +635,9 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void xg(std.dm* d)
   {
-    ulong num;
-    if ((num = (ulong)(*(nint*)d)) != 0)
+    if (d->_Target != null)
     {
-      vh((std.al*)num);
+      vh(d->_Target);
     }
   }
 
@@ -647,10 +646,9 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void xh(std.dn* d)
   {
-    ulong num;
-    if ((num = (ulong)(*(nint*)d)) != 0)
+    if (d->_Target != null)
     {
-      ve((std.am*)num);
+      ve(d->_Target);
     }
   }
 
@@ -727,10 +725,9 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void zv(std.ef* d)
   {
-    ulong num;
-    if ((num = (ulong)(*(nint*)d)) != 0)
+    if (d->_Target != null)
     {
-      vc((std.cv*)num);
+      vc(d->_Target);
     }
   }
 
@@ -739,10 +736,9 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void zw(std.eg* d)
   {
-    ulong num;
-    if ((num = (ulong)(*(nint*)d)) != 0)
+    if (d->_Target != null)
     {
-      uy((std.ct*)num);
+      uy(d->_Target);
     }
   }
 
@@ -751,7 +747,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void aat(DownBeat* d, int bpb)
   {
-    *(int*)d = bpb;
+    d->bpb = bpb;
   }
 
   internal static unsafe void abd(TempoTrackV2* d)
@@ -835,7 +831,7 @@ internal partial class Module1
 
   internal static unsafe void acd(msclr.interop.details.gh* d)
   {
-    aeu(new IntPtr(*(nint*)d).ToPointer());
+    aeu(d->_ptr);
   }
 
   /// <summary>
@@ -843,7 +839,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe std.gf* acg(std.gf* d, _VampPlugin.Vamp.Plugin.Feature* _Parg, std._Container_base0* _Pvector)
   {
-    *(nint*)d = (nint)_Parg;
+    d->_Ptr = _Parg;
     return d;
   }
 
@@ -852,7 +848,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe std.gi* aci(std.gi* d, std.dg* _Pnode, std.cy* _Plist)
   {
-    *(nint*)d = (nint)_Pnode;
+    d->_Ptr = _Pnode;
     return d;
   }
 
@@ -870,10 +866,9 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void acs(std.gk* d)
   {
-    ulong num;
-    if ((num = (ulong)(*(nint*)d)) != 0)
+    if (d->_Target != null)
     {
-      xy(num);
+      xy(d->_Target);
     }
   }
 
@@ -1131,7 +1126,7 @@ internal partial class Module1
   [System.Security.SecuritySafeCritical]
   internal unsafe static string aee(gl* d)
   {
-    return (string)((System.Runtime.InteropServices.GCHandle)(IntPtr)(nint)((gl*)(long)(*(nint*)d))).Target;
+    return (string)((GCHandle)d->_handle).Target;
   }
 
   /// <summary>
@@ -1142,7 +1137,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe gl* aef(gl* d, string t)
   {
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(IntPtr)(nint)((gl*)(long)(*(nint*)d));
+    GCHandle handle = (GCHandle)d->_handle;
     handle.Target = t;
     return d;
   }
@@ -1154,8 +1149,8 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal unsafe static void aeg(gl* d)
   {
-    ((System.Runtime.InteropServices.GCHandle)(IntPtr)(nint)((gl*)(long)(*(nint*)d))).Free();
-    *(nint*)d = 0;
+    ((GCHandle)d->_handle).Free();
+    d->_handle = 0;
   }
 
   /// <summary>
@@ -1165,7 +1160,7 @@ internal partial class Module1
   [System.Security.SecuritySafeCritical]
   internal static unsafe gl* aeh(gl* d)
   {
-    *(nint*)d = (nint)((IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null)).ToPointer();
+    d->_handle = (IntPtr)GCHandle.Alloc(null);
     return d;
   }
 
@@ -1179,7 +1174,7 @@ internal partial class Module1
   {
     if (qd != null)
     {
-      return (ValueType)global::System.Runtime.InteropServices.GCHandle.FromIntPtr((nint)qd);
+      return GCHandle.FromIntPtr((IntPtr)qd);
     }
     return null;
   }
