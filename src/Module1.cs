@@ -1256,9 +1256,8 @@ internal partial class Module1
   [System.Security.SecurityCritical]
   internal unsafe static int _initatexit_m()
   {
-    bool num = true;
     int result = 0;
-    if (aeq() == num)
+    if (aeq())
     {
       qb = (void**)EncodePointer(Marshal.AllocHGlobal(256).ToPointer());
       qf = qb;
@@ -1277,8 +1276,7 @@ internal partial class Module1
   [System.Security.SecurityCritical]
   internal unsafe static int _initatexit_app_domain()
   {
-    bool num = true;
-    if (aeq() == num)
+    if (aeq())
     {
       Module1.__onexitbegin_app_domain = (void**)EncodePointer(Marshal.AllocHGlobal(256).ToPointer());
       Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
