@@ -1033,9 +1033,9 @@ internal partial class Module1
   {
     if (pl != 0 && Interlocked.Exchange(ref pc, 1) == 0)
     {
-      bool num = Interlocked.Decrement(ref pk) == 0;
+      bool lastDomain = Interlocked.Decrement(ref pk) == 0;
       adw();
-      if (num)
+      if (lastDomain)
       {
         ady();
       }
@@ -1054,9 +1054,9 @@ internal partial class Module1
   {
     try
     {
-      bool num = Interlocked.Decrement(ref pk) == 0;
+      bool lastDomain = Interlocked.Decrement(ref pk) == 0;
       adw();
-      if (num)
+      if (lastDomain)
       {
         ady();
       }
