@@ -320,7 +320,6 @@ internal partial class Module1
   internal static extern unsafe std.ao* afa(std.ao* p0, ulong p1);
 
   [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe sbyte agd(std.ap* p0, sbyte p1);
@@ -376,7 +375,6 @@ internal partial class Module1
   internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
   [System.Runtime.InteropServices.DllImport("msvcrt", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-
   [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void** __current_exception_context();
