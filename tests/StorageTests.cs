@@ -46,8 +46,8 @@ public unsafe class StorageTests
   public void ListIsReleasedThroughUe()
   {
     std.ad list;
-    std.cy* val = (std.cy*)&list;
-    std.cz* allocator = Module1.uz((std.cu*)&list);
+    std.cy* val = &list._Mypair._Myval2;
+    std.cz* allocator = Module1.uz(&list._Mypair);
     std.dg* head = Module1.wk(allocator, 1);
     head->_Next = head->_Prev = head;
     for (int i = 0; i < 3; i++)
